@@ -25,7 +25,7 @@ public class GUIScript : MonoBehaviour
 	public Rect errorRect4 		= new Rect(304.0f, 1179.0f, 415.0f, 410);
 	public Rect errorRect5 		= new Rect(304.0f, 1179.0f, 415.0f, 410);
 	public Rect errorRect6 		= new Rect(304.0f, 1179.0f, 415.0f, 410);
-	public Rect gameOverRect 	= new Rect(304.0f, 134.0f, 415.0f, 500);
+	public Rect gameOverRect 	= new Rect(304.0f, 1134.0f, 415.0f, 500);
 	public Rect playAgainRect 	= new Rect(304.0f, 1134.0f, 415.0f, 500);
 	public Rect newYearRect 	= new Rect(304.0f, 1194.0f, 415.0f, 380);
 	public Rect endReportRect	= new Rect(192.0f, 1084.0f, 640.0f, 600);
