@@ -69,14 +69,14 @@ public class RulesTests
 	[Fact]
 	public void MoreThanFortyFivePercentStarvedEndsTheGame() {
 		GameScript game = NewGame(0);
-		game.updateStatusRoll("1380", "0", "0", true);
+		game.updateStatusRoll("1100", "0", "0", true);
 		Assert.Equal(0, game.doSimulation());
-		Assert.Equal("31", game.getStarved());
+		Assert.Equal("45", game.getStarved());
 
 		game = NewGame(0);
-		game.updateStatusRoll("1360", "0", "0", true);
+		game.updateStatusRoll("1080", "0", "0", true);
 		Assert.Equal(7, game.doSimulation());
-		Assert.Equal("32", game.getStarved());
+		Assert.Equal("46", game.getStarved());
 	}
 
 	[Fact]

@@ -341,7 +341,7 @@ public int doSimulation ()
 		
 				// Prozessor fährt runter, wenn mehr als 45% der EInzelkomponenten verhunger
 			
-				if (verhungert > 0.45f * population) {
+				if (verhungert > 0.45f * (population + verhungert)) {
 					gameOver = true;
 					return 7;
 				}
