@@ -283,7 +283,7 @@ public class GUIScript : MonoBehaviour
 	
 	void myTweenCallback(TweenEvent e)
 	{
-		switch ((int)((object[])(e.parms))[0]) {
+		switch ((int)e.parms[0]) {
 			case 0: simError = 666;
 					HOTween.To(this, 1f, new TweenParms().Prop("newYearRect",new Rect(0f, -1000, 0, 0),true)
 						.Ease(EaseType.EaseOutQuad));
@@ -325,7 +325,7 @@ public class GUIScript : MonoBehaviour
 			default: simError = 0;
 					break;
 		}
-		Debug.Log((int)((object[])(e.parms))[0]);
+		Debug.Log(e.parms[0]);
 		
 	}
 	
