@@ -380,11 +380,10 @@ public class GUIScript : MonoBehaviour
 		
 		if (keyboardPressedAcres) {
 			if (keyboardAcres.done) {
-    			string textAcres = "0";
+    			amountAcres = "0";
     			if (keyboardAcres.text != string.Empty) {
-        			textAcres = keyboardAcres.text;
+        			amountAcres = keyboardAcres.text;
     			}
-    			amountAcres = textAcres;
     			
     			//Removes everything except digits
     			amountAcres = System.Text.RegularExpressions.Regex.Replace(amountAcres, "[^0-9]", "");
@@ -406,12 +405,11 @@ public class GUIScript : MonoBehaviour
 		}
 		if (keyboardPressedBushels) {
 			if (keyboardBushels.done) {
-    			string textBushels = "0";
+    			amountBushels = "0";
     			if (keyboardBushels.text != string.Empty) {
-        			textBushels = keyboardBushels.text;
+        			amountBushels = keyboardBushels.text;
         			
     			}
-    			amountBushels = textBushels;
     			amountBushels = System.Text.RegularExpressions.Regex.Replace(amountBushels, "[^0-9]", "");
     			keyboardPressedBushels = false;
 			}
@@ -431,12 +429,11 @@ public class GUIScript : MonoBehaviour
 		}
 		if (keyboardPressedSeed) {
 			if (keyboardSeed.done) {
-    			string textSeed = "0";
+    			amountSeed = "0";
     			if (keyboardSeed.text != string.Empty) {
-        			textSeed = keyboardSeed.text;
+        			amountSeed = keyboardSeed.text;
         			
     			}
-    			amountSeed = textSeed;
     			amountSeed = System.Text.RegularExpressions.Regex.Replace(amountSeed, "[^0-9]", "");
     			keyboardPressedSeed = false;
 			}
